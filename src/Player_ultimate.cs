@@ -67,10 +67,11 @@ public class Player_ultimate : MonoBehaviour
 
         while (Time.time - startTime < journeyTime)
         {
-            float t = (Time.time - startTime) * dashDistance / journeyTime;
+            float t = (Time.time - startTime) / journeyTime;
             transform.position = Vector3.Lerp(startPosition, endPosition, t);
             yield return null;
         }
+        transform.position = endPosition;
 
         // With the defaults, Space works again about 6 seconds after the dash began.
         yield return new WaitForSeconds(dashCooldown);
